@@ -22,9 +22,9 @@ static void writePwd(int n)
     fclose(f);
 }
 
-int initializeUSB(unsigned char d12) { return 0; }
+int initializeUSB(unsigned char device) { return 0; }
 
-int DirectWriteUSB(unsigned char d12, int len, unsigned char *cmd)
+int DirectWriteUSB(unsigned char device, int len, unsigned char *cmd)
 {
     unsigned char bcc = 0, card[4];
     if (len != 8 || cmd[0] != 0xAA) return 1;
@@ -39,7 +39,7 @@ int DirectWriteUSB(unsigned char d12, int len, unsigned char *cmd)
     return 0;
 }
 
-int ReadCard(unsigned char d12, unsigned char *buf)
+int ReadCard(unsigned char device, unsigned char *buf)
 {
     unsigned char card[4];
     long n = readPwd(card);

@@ -32,12 +32,12 @@ namespace braronix
         }
 
         [DllImport("V9RFL", EntryPoint = "initializeUSB")]
-        public static extern int InitializeUSB(byte d12);
+        public static extern int InitializeUSB(byte device);
 
         [DllImport("V9RFL")]
-        public static extern int DirectWriteUSB(byte d12, int len, byte[] buf);
+        public static extern int DirectWriteUSB(byte device, int len, byte[] buf);
 
         [DllImport("V9RFL")]
-        public static extern int ReadCard(byte d12, byte[] buf);
+        public static extern int ReadCard(byte device, byte[] buf);
     }
 }
